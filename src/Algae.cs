@@ -1,0 +1,7 @@
+using UnityEngine;
+
+// The spot in the lake where the Dace eat
+public class Algae : MonoBehaviour
+{
+    public Node m_AlgaeNode;
+}
