@@ -103,48 +103,55 @@ public class Player : MonoBehaviour
         }
     }
 
-    private bool Hit(string tag, Vector2 point)
+    // The tagged object, when the point is on it
+    private GameObject Hit(string tag, Vector2 point)
     {
         GameObject target = GameObject.FindGameObjectWithTag(tag);
-        return target && target.GetComponent<Collider2D>().OverlapPoint(point);
+        return target && target.GetComponent<Collider2D>().OverlapPoint(point) ? target : null;
     }
 
     private void Click(Vector2 point)
     {
-        if(Hit("Quit", point)) {
-            GameObject.FindGameObjectWithTag("Quit").GetComponent<QuitButton>().Click();
-            return;
+        GameObject quit = Hit("Quit", point);
+        GameObject reed = Hit("OtterHouse", point);
+        if(quit) {
+            quit.GetComponent<QuitButton>().Click();
         }
-        if(Hit("OtterHouse", point)) {
-            Instantiate(OtterPrefab, GameObject.FindGameObjectWithTag("OtterHouse").transform.position, Quaternion.identity);
-            return;
+        else if(reed) {
+            Instantiate(OtterPrefab, reed.transform.position, Quaternion.identity);
         }
-        GameObject[] prefabs = { DacePrefab, PerchPrefab, PikePrefab, ClamPrefab, CrayfishPrefab };
-        int[] numbers = { DaceNumber, PerchNumber, PikeNumber, ClamNumber, CrayfishNumber };
-        for(int i = 0; i < m_Kinds.Length; i++) {
-            if(Hit(m_Kinds[i] + "House", point)) {
-                House house = GameObject.FindGameObjectWithTag(m_Kinds[i] + "House").GetComponent<House>();
-                if(house.GetComponent<AnimatorWrapper>().IsPlaying("Shrivelled")) {
-                    house.NoClick();
-                    return;
+        else {
+            for(int i = 0; i < m_Kinds.Length; i++) {
+                GameObject grounds = Hit(m_Kinds[i] + "House", point);
+                if(grounds) {
+                    ClickHouse(grounds.GetComponent<House>(), i);
                 }
-                house.Click();
-                // Grown Dace swim to their grounds to lay eggs, else young ones are spawned
-                bool spawning = false;
-                if(i == 0) {
-                    foreach(GameObject creature in GameObject.FindGameObjectsWithTag("Dace")) {
-                        Dace dace = creature.GetComponent<Dace>();
-                        if(dace.m_Fatness > 0 && !dace.m_Dying && !dace.m_Eating && !dace.m_Spawning) {
-                            dace.Spawning(DaceNumber, m_Impot, m_Ferti);
-                            spawning = true;
-                        }
-                    }
-                }
-                if(!spawning) {
-                    Spawn(prefabs[i], m_Kinds[i], numbers[i], 0);
-                }
-                return;
             }
+        }
+    }
+
+    // Grown Dace swim to their grounds to lay eggs, else young ones are spawned
+    private void ClickHouse(House house, int kind)
+    {
+        if(house.GetComponent<AnimatorWrapper>().IsPlaying("Shrivelled")) {
+            house.NoClick();
+            return;
+        }
+        house.Click();
+        bool spawning = false;
+        if(kind == 0) {
+            foreach(GameObject creature in GameObject.FindGameObjectsWithTag("Dace")) {
+                Dace dace = creature.GetComponent<Dace>();
+                if(dace.m_Fatness > 0 && !dace.m_Dying && !dace.m_Eating && !dace.m_Spawning) {
+                    dace.Spawning(DaceNumber, m_Impot, m_Ferti);
+                    spawning = true;
+                }
+            }
+        }
+        if(!spawning) {
+            GameObject[] prefabs = { DacePrefab, PerchPrefab, PikePrefab, ClamPrefab, CrayfishPrefab };
+            int[] numbers = { DaceNumber, PerchNumber, PikeNumber, ClamNumber, CrayfishNumber };
+            Spawn(prefabs[kind], m_Kinds[kind], numbers[kind], 0);
         }
     }
 

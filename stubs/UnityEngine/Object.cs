@@ -202,7 +202,7 @@ namespace UnityEngine
         {
             foreach (GameObject g in scene.ToArray())
                 foreach (MonoBehaviour b in g.components.OfType<MonoBehaviour>().ToArray())
-                    if (g.active && !g.destroyed && when(b))
+                    if (g.active && when(b))
                         what(b);
         }
     }
