@@ -11,6 +11,7 @@ public class TutorialScript : MonoBehaviour
 	private int m_StepTimer;
 	private int m_StepTimerStop;
 	private bool m_OxygenTest;
+	private bool m_Click;
 
 	private string m_Message;
 
@@ -47,13 +48,22 @@ public class TutorialScript : MonoBehaviour
 		}
 	}
 
+	void Update()
+	{
+		// Keep a click until the next fixed step sees it
+		if (Input.GetMouseButtonDown(0))
+		{
+			m_Click = true;
+		}
+	}
+
 	void FixedUpdate()
 	{
 		if (m_Step == 0)
 		{
 			// Start the tutorial
 			m_Message = "This lake and its inhabitants used to take care of themselves.\n Things change. It is now up to you.\n\n " + m_Press + " anywhere to continue";
-			if (Input.GetMouseButtonDown(0))
+			if (m_Click)
 			{
 				m_Step = 1;
 				m_StepTimer = 0;
@@ -92,7 +102,7 @@ public class TutorialScript : MonoBehaviour
 		{
 			m_Message = "There is a limit to how many creatures you can spawn right away.\n If you reach the limit you need to wait for them\n to either grow or die to spawn more.\n\n " + m_Press + " anywhere to continue";
 			m_StepTimer += 1;
-			if (Input.GetMouseButtonDown(0))
+			if (m_Click)
 			{
 				m_Step = 3;
 				m_StepTimer = 0;
@@ -275,7 +285,7 @@ public class TutorialScript : MonoBehaviour
 			{
 				GameObject.FindGameObjectWithTag("Quit").GetComponent<QuitButton>().Click();
 			}
-			if (Input.GetMouseButtonDown(0))
+			if (m_Click)
 			{
 				m_Step = 10;
 				m_StepTimer = 0;
@@ -302,5 +312,6 @@ public class TutorialScript : MonoBehaviour
 
 		// Display message
 		text.text = m_Message;
+		m_Click = false;
 	}
 }

@@ -200,7 +200,13 @@ public class Jobs : Game
     {
         Load("Fishes", true);
         TutorialScript tutorial = Named("Player").GetComponent<TutorialScript>();
-        Program.Click(700, 600);
+        // A click in frames too short for a fixed step still counts
+        Input.mousePosition = new Vector3(700, 600, 0);
+        Input.mouseButtonDown = true;
+        Engine.Frame(0);
+        Input.mouseButtonUp = true;
+        Engine.Frame(0);
+        Until(() => tutorial.m_Step == 1, 1);
         ClickOn("DaceHouse");
         Until(() => tutorial.m_Step == 2, 300);
         Program.Click(700, 600);

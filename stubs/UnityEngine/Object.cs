@@ -174,11 +174,13 @@ namespace UnityEngine
         internal static List<Object> doomed = new List<Object>();
         internal static string level;
 
-        public static void Frame()
+        // fixedSteps: the fixed steps that fall in this frame; a frame shorter than a step has none
+        public static void Frame(int fixedSteps = 1)
         {
             Each(b => !b.awake, b => b.Awaken());
             Each(b => b.enabled && !b.started, b => { b.started = true; b.Call("Start"); });
-            Each(b => b.enabled && b.started, b => b.Call("FixedUpdate"));
+            for (int i = 0; i < fixedSteps; i++)
+                Each(b => b.enabled && b.started, b => b.Call("FixedUpdate"));
             Each(b => b.enabled && b.started, b => b.Call("Update"));
             Time.frameCount++;
             Input.Clear();
