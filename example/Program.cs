@@ -79,11 +79,11 @@ public static class Program
     static void Show()
     {
         foreach(GameObject g in Engine.scene.Where(g => g.activeSelf)) {
-            Animator animator = g.GetComponent<Animator>();
+            Animation animation = g.GetComponent<Animation>();
             SpriteRenderer sprite = g.GetComponent<SpriteRenderer>();
             TextMesh text = g.GetComponent<TextMesh>();
             Console.WriteLine(g.name + " [" + g.tag + "] at " + g.transform.position + " scale " + g.transform.localScale
-                + (animator && animator.current != "" ? " playing " + animator.current : "")
+                + (animation && animation.current != "" ? " playing " + animation.current : "")
                 + (sprite ? " colour " + sprite.color + (sprite.sprite ? "" : " no sprite") : "")
                 + (text ? " text \"" + (text.text ?? "").Replace("\n", " ") + "\"" : ""));
         }

@@ -78,7 +78,7 @@ public static class Scenes
     static GameObject Animated(GameObject g)
     {
         Art(g);
-        g.AddComponent<AnimatorWrapper>();
+        g.AddComponent<Animation>();
         return g;
     }
 

@@ -32,12 +32,12 @@ public class Creature : MonoBehaviour
     private float m_Speed;
     private Egg m_Egg;
     private Player m_Player;
-    private AnimatorWrapper anim;
+    private Animation anim;
     private SpriteRenderer spriteRenderer;
 
     private void Awake()
     {
-        anim = GetComponent<AnimatorWrapper>();
+        anim = GetComponent<Animation>();
         spriteRenderer = GetComponent<SpriteRenderer>();
     }
 

@@ -12,11 +12,11 @@ public class Egg : MonoBehaviour
 
     public Node m_Node;
 
-    private AnimatorWrapper anim;
+    private Animation anim;
 
     private void Awake()
     {
-        anim = GetComponent<AnimatorWrapper>();
+        anim = GetComponent<Animation>();
 
         m_Node.m_Position = transform.position;
         m_Node.m_Rect.width = 50;

@@ -3,11 +3,11 @@ using UnityEngine;
 public class House : MonoBehaviour
 {
     public string m_Kind;
-    private AnimatorWrapper anim;
+    private Animation anim;
 
     private void Awake()
     {
-        anim = GetComponent<AnimatorWrapper>();
+        anim = GetComponent<Animation>();
     }
 
     private void Start()

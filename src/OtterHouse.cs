@@ -3,11 +3,11 @@ using UnityEngine;
 // The reed where the Otter is spawned
 public class OtterHouse : MonoBehaviour
 {
-    private AnimatorWrapper anim;
+    private Animation anim;
 
     private void Awake()
     {
-        anim = GetComponent<AnimatorWrapper>();
+        anim = GetComponent<Animation>();
     }
 
     // Points out the reed

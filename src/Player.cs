@@ -133,7 +133,7 @@ public class Player : MonoBehaviour
     // Grown Dace swim to their grounds to lay eggs, else young ones are spawned
     private void ClickHouse(House house, int kind)
     {
-        if(house.GetComponent<AnimatorWrapper>().IsPlaying("Shrivelled")) {
+        if(house.GetComponent<Animation>().IsPlaying("Shrivelled")) {
             house.NoClick();
             return;
         }

@@ -40,7 +40,7 @@ public class Game
 
     protected static bool Playing(string name, string state)
     {
-        return Named(name).GetComponent<AnimatorWrapper>().IsPlaying(state);
+        return Named(name).GetComponent<Animation>().IsPlaying(state);
     }
 
     protected static void Until(System.Func<bool> done, int frames)

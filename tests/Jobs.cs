@@ -98,7 +98,7 @@ public class Jobs : Game
         Assert.Equal(Player.m_CorpseScaleVector.x, dace[0].transform.localScale.x);
         string[] causes = { "DeadEnergy", "DeadAge", "DeadSubstance" };
         for(int i = 0; i < 3; i++) {
-            Assert.True(dace[i].GetComponent<AnimatorWrapper>().IsPlaying(causes[i]));
+            Assert.True(dace[i].GetComponent<Animation>().IsPlaying(causes[i]));
         }
         Program.Frames(60);
         Assert.Empty(All<Dace>("Dace"));
@@ -122,7 +122,7 @@ public class Jobs : Game
 
         GameObject clamEgg = new GameObject("ClamEgg", true);
         clamEgg.tag = "ClamEgg";
-        clamEgg.AddComponent<AnimatorWrapper>();
+        clamEgg.AddComponent<Animation>();
         clamEgg.AddComponent<Egg>();
         Object.Instantiate(clamEgg, new Vector3(100, -200, 0), Quaternion.identity);
         Until(() => GameObject.FindGameObjectWithTag("Clam"), 100);

@@ -94,7 +94,7 @@ namespace UnityEngine
         public int timeSamples { get { return float.IsNaN(start) ? 0 : (int)((Time.time - start) * 44100) % clipSamples; } }
     }
 
-    public class Animator : Behaviour
+    public class Animation : Behaviour
     {
         // Seconds that a state lasts
         public float length = 1;
@@ -103,22 +103,14 @@ namespace UnityEngine
 
         public string current { get { return state; } }
 
-        public void Play(string stateName)
+        public bool isPlaying { get { return (Time.time - start) / length < 1; } }
+
+        public void Play(string animation)
         {
-            state = stateName;
+            state = animation;
             start = Time.time;
         }
 
-        public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer)
-        {
-            return new AnimatorStateInfo { name = state, normalizedTime = (Time.time - start) / length };
-        }
-    }
-
-    public struct AnimatorStateInfo
-    {
-        internal string name;
-        public float normalizedTime;
-        public bool IsName(string stateName) { return name == stateName; }
+        public bool IsPlaying(string name) { return name == state && isPlaying; }
     }
 }
