@@ -289,7 +289,7 @@ public class TutorialScript : MonoBehaviour
 			{
 				m_Step = 10;
 				m_StepTimer = 0;
-				m_Timer = -50;
+				m_Timer = m_TimerStart;
 			}
 		}
 		else if (m_Step == 10)
