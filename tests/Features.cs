@@ -2,8 +2,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// One test a job, through the scenes as the game joins them
-public class Jobs : Game
+// One test a feature, through the scenes as the game joins them
+public class Features : Game
 {
     [Fact]
     public void SplashFadesInTheLogoThenOpensTheMenuAndAKeySkips()
